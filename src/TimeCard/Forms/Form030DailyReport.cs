@@ -282,7 +282,7 @@ ORDER BY
                     wsTemp1.Cell(rowNo, 3 + timeCnt).Style.DateFormat.Format = "HH:mm:ss";
                     // 時刻を表示するフォントを設定
                     wsTemp1.Range(rowNo, 1, rowNo, 3 + timeCnt).Style.Font.SetFontName("ＭＳ ゴシック")
-                        .SetFontSize(11);
+                        .Font.SetFontSize(11);
 
 
                     // 個人IDを退避
@@ -304,7 +304,7 @@ ORDER BY
                     wsTemp1.Cell(rowNo, 3 + timeCnt).Style.DateFormat.Format = "HH:mm:ss";
                     // 時刻を表示するフォントを設定
                     wsTemp1.Cell(rowNo, 3 + timeCnt).Style.Font.SetFontName("ＭＳ ゴシック")
-                         .SetFontSize(11);
+                         .Font.SetFontSize(11);
                 }
             }
 
