@@ -64,7 +64,7 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
 
 long WritePrivateProfileString(const char *section, const char *key, const char *val, const char *filePath)
 {
-    char line[LINE_MAX_LEN], work[LINE_MAX_LEN], *name, **lines = NULL;
+    char line[LINE_MAX_LEN], work[LINE_MAX_LEN + 1], *name, **lines = NULL;
     int n = 0, i, sec = -1, end = -1, hit = -1, ins;
     size_t len;
     FILE *f = fopen(filePath, "r");
