@@ -19,5 +19,6 @@ fi
 echo "DISPLAY=$DISPLAY"
 echo "On the first start, enter $idcard as IDカード発行システムフォルダ in the settings screen."
 echo "A card is an image file in $PWD/$app/camera (see README)."
+export FONTCONFIG_FILE="$PWD/fonts.conf"
 cd "$app"
 MONO_IOMAP=all exec mono TimeCard.exe
