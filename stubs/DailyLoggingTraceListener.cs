@@ -11,6 +11,7 @@ namespace Tomochan154.Debugging
     public class DailyLoggingTraceListener : TraceListener
     {
         private readonly object sync = new object();
+        private readonly string programName = Path.GetFileNameWithoutExtension((Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).Location);
         private bool atLineStart = true;
 
         public string OutputDirectory { get; set; } = "";
@@ -22,7 +23,6 @@ namespace Tomochan154.Debugging
             lock (sync)
             {
                 DateTime now = DateTime.Now;
-                string programName = Path.GetFileNameWithoutExtension((Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).Location);
                 Directory.CreateDirectory(OutputDirectory);
                 string text = (atLineStart ? String.Format(DatetimeFormat, now) : "") + message;
                 File.AppendAllText(Path.Combine(OutputDirectory, String.Format(FileNameFormat, now, programName)), text);
