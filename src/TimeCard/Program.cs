@@ -211,7 +211,7 @@ namespace TimeCard {
         /// <param name="Password">パスワード</param>
         /// <param name="Database">データベースファイル</param>
         /// <param name="Charset">キャラクタセット</param>
-        private static void ReadConnectInfo(Ini.IniFile ini, AesClass.Aes aes, out string DataSource, out string UserID, out string Password, out string Database, out string Charset) {
+        internal static void ReadConnectInfo(Ini.IniFile ini, AesClass.Aes aes, out string DataSource, out string UserID, out string Password, out string Database, out string Charset) {
             // The database path depends on fdbFolder, so this must run after fdbFolder is set in
             // Main. The server is the local loopback address.
             DataSource = "127.0.0.1";

@@ -13,7 +13,7 @@ namespace TimeCard.Tests
     public class ScanIdCardTests
     {
         /// <summary>Puts a card with the QR code of the text in front of the stand-in camera.</summary>
-        private static void ShowCard(string text)
+        internal static void ShowCard(string text)
         {
             Directory.CreateDirectory(TestEnvironment.CameraFolder);
             var writer = new ZXing.BarcodeWriter

@@ -16,10 +16,13 @@ namespace TimeCard.Tests
         }
 
         [Fact]
-        public void SettingsFromTheMenuAreSavedAndShownInTheHeader()
+        public void SettingsFromTheMenuAreSavedAndShownInTheHeaderAndTheNewFolderIsRead()
         {
             using (var env = new TestEnvironment())
             {
+                string newFolder = Path.Combine(env.Folder, "idcard2");
+                TestEnvironment.Run("sh", Path.Combine(TestEnvironment.RepositoryFolder(), "stubs", "make_idcard_db.sh"), newFolder);
+                env.AddMember("0003", "ueda03", "上田　三郎", "うえだ　さぶろう", "1", newFolder);
                 Program.ini.IniWriteValue("General", "OrganizationName", "旧団体");
                 string header = null;
                 string shownName = null;
@@ -34,18 +37,21 @@ namespace TimeCard.Tests
                     .On<Form090Setting>(form =>
                     {
                         shownName = FormDriver.Find<TextBox>(form, "textBoxOrganizationName").Text;
-                        Enter(form, "新団体", env.IdCardFolder, "1");
+                        Enter(form, "新団体", newFolder, "1");
                     })
                     .ShowDialog(new Form010MainMenu());
+                ScanIdCardTests.ShowCard("ueda03");
+                new FormDriver().ShowDialog(new Form020ScanIdCard(), () => env.Scans().Rows.Count > 0);
 
                 Assert.Equal("旧団体", shownName);
                 var ini = new Ini.IniFile(Program.ini.path);
-                Assert.Equal(new[] { "新団体", env.IdCardFolder, "1" }, new[] {
+                Assert.Equal(new[] { "新団体", newFolder, "1" }, new[] {
                     ini.IniReadValue("General", "OrganizationName"),
                     ini.IniReadValue("General", "IdCardFolder"),
                     ini.IniReadValue("WebCamra", "WebCamraIndex") });
-                Assert.Equal(new[] { "新団体", env.IdCardFolder }, new[] { Program.organizationName, Program.idCardFolder });
+                Assert.Equal(new[] { "新団体", newFolder }, new[] { Program.organizationName, Program.idCardFolder });
                 Assert.Equal("新団体", header);
+                Assert.Equal("0003", env.Scans().Rows[0]["personal_id"]);
             }
         }
 

@@ -32,6 +32,7 @@ namespace TimeCard.Tests
             Directory.CreateDirectory(Path.GetDirectoryName(FdbPath));
             File.Copy(Path.Combine(AppFolder, "fdb_base", Program.FDB_NAME), FdbPath);
 
+            Program.fdbFolder = Path.GetDirectoryName(FdbPath);
             Program.ini = new Ini.IniFile(Path.Combine(Folder, "TimeCard.ini"));
             Program.organizationName = "";
             Program.idCardFolder = IdCardFolder;
@@ -74,9 +75,11 @@ namespace TimeCard.Tests
             }
         }
 
-        public void AddMember(string personalId, string loginId, string name, string kana, string memberClass)
+        /// <summary>Adds a member to the IDCARD.FDB of idCardFolder, by default this environment's.</summary>
+        public void AddMember(string personalId, string loginId, string name, string kana, string memberClass, string idCardFolder = null)
         {
-            Query(Program.connectionStringIdCard, "INSERT INTO m01_personal_base VALUES (@p0, @p1, @p2, @p3, @p4)",
+            string fdbPath = Program.GetIdCardFdbPath(idCardFolder ?? IdCardFolder);
+            Query(Program.makeConnectionString("127.0.0.1", Program.DB_USER, Program.DB_PASSWORD, fdbPath, "UTF8"), "INSERT INTO m01_personal_base VALUES (@p0, @p1, @p2, @p3, @p4)",
                 personalId, loginId, name, kana, memberClass);
         }
 

@@ -44,6 +44,9 @@ namespace TimeCard.Forms
             // 新しい設定値を反映
             Program.organizationName = textBoxOrganizationName.Text;
             Program.idCardFolder = textBoxIdCardFolder.Text;
+            // IDカード側の接続文字列も新しいフォルダに向ける（初回起動時は Main がこの後で組み立て直す）
+            Program.ReadConnectInfo(Program.ini, new AesClass.Aes(), out string dataSource, out string userId, out string password, out _, out string charset);
+            Program.connectionStringIdCard = Program.makeConnectionString(dataSource, userId, password, Program.GetIdCardFdbPath(Program.idCardFolder), charset);
 
             Close();
         }
