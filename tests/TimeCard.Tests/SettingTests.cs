@@ -21,7 +21,7 @@ namespace TimeCard.Tests
             using (var env = new TestEnvironment())
             {
                 string newFolder = Path.Combine(env.Folder, "idcard2");
-                TestEnvironment.Run("sh", Path.Combine(TestEnvironment.RepositoryFolder(), "stubs", "make_idcard_db.sh"), newFolder);
+                TestEnvironment.MakeIdCardDb(newFolder);
                 env.AddMember("0003", "ueda03", "上田　三郎", "うえだ　さぶろう", "1", newFolder);
                 Program.ini.IniWriteValue("General", "OrganizationName", "旧団体");
                 string header = null;

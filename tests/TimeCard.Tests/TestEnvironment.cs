@@ -28,7 +28,7 @@ namespace TimeCard.Tests
         {
             IdCardFolder = Path.Combine(Folder, "idcard");
             FdbPath = Path.Combine(Folder, "fdb", Program.FDB_NAME);
-            Run("sh", Path.Combine(RepositoryFolder(), "stubs", "make_idcard_db.sh"), IdCardFolder);
+            MakeIdCardDb(IdCardFolder);
             Directory.CreateDirectory(Path.GetDirectoryName(FdbPath));
             File.Copy(Path.Combine(AppFolder, "fdb_base", Program.FDB_NAME), FdbPath);
 
@@ -36,8 +36,8 @@ namespace TimeCard.Tests
             Program.ini = new Ini.IniFile(Path.Combine(Folder, "TimeCard.ini"));
             Program.organizationName = "";
             Program.idCardFolder = IdCardFolder;
-            Program.connectionString = Program.makeConnectionString("127.0.0.1", Program.DB_USER, Program.DB_PASSWORD, FdbPath, "UTF8");
-            Program.connectionStringIdCard = Program.makeConnectionString("127.0.0.1", Program.DB_USER, Program.DB_PASSWORD, Program.GetIdCardFdbPath(IdCardFolder), "UTF8");
+            Program.connectionString = ConnectionString(FdbPath);
+            Program.connectionStringIdCard = ConnectionString(Program.GetIdCardFdbPath(IdCardFolder));
             Program.outputExcelFolder = Path.Combine(Folder, "Excel");
             Program.excelTemplateFolder = Path.Combine(AppFolder, "template");
             if (Directory.Exists(CameraFolder))
@@ -46,7 +46,18 @@ namespace TimeCard.Tests
             }
         }
 
-        public static string RepositoryFolder()
+        /// <summary>Makes folder/fdb/IDCARD.FDB with the stand-in script.</summary>
+        public static void MakeIdCardDb(string folder)
+        {
+            Run("sh", Path.Combine(RepositoryFolder(), "stubs", "make_idcard_db.sh"), folder);
+        }
+
+        private static string ConnectionString(string database)
+        {
+            return Program.makeConnectionString("127.0.0.1", Program.DB_USER, Program.DB_PASSWORD, database, "UTF8");
+        }
+
+        private static string RepositoryFolder()
         {
             string folder = AppFolder;
             while (!Directory.Exists(Path.Combine(folder, "stubs")))
@@ -78,8 +89,7 @@ namespace TimeCard.Tests
         /// <summary>Adds a member to the IDCARD.FDB of idCardFolder, by default this environment's.</summary>
         public void AddMember(string personalId, string loginId, string name, string kana, string memberClass, string idCardFolder = null)
         {
-            string fdbPath = Program.GetIdCardFdbPath(idCardFolder ?? IdCardFolder);
-            Query(Program.makeConnectionString("127.0.0.1", Program.DB_USER, Program.DB_PASSWORD, fdbPath, "UTF8"), "INSERT INTO m01_personal_base VALUES (@p0, @p1, @p2, @p3, @p4)",
+            Query(ConnectionString(Program.GetIdCardFdbPath(idCardFolder ?? IdCardFolder)), "INSERT INTO m01_personal_base VALUES (@p0, @p1, @p2, @p3, @p4)",
                 personalId, loginId, name, kana, memberClass);
         }
 
