@@ -287,14 +287,15 @@ ORDER BY
                     parameter2.ParameterName = "@user";
                     parameter2.FbDbType = FbDbType.VarChar;
                     parameter2.Direction = ParameterDirection.Input;
-                    parameter2.Value = "sysdba";
+                    // IDカード側の接続文字列のユーザー、パスワードで読む
+                    parameter2.Value = new FbConnectionStringBuilder(Program.connectionStringIdCard).UserID;
                     cm.Parameters.Add(parameter2);
 
                     FbParameter parameter3 = cm.CreateParameter();
                     parameter3.ParameterName = "@password";
                     parameter3.FbDbType = FbDbType.VarChar;
                     parameter3.Direction = ParameterDirection.Input;
-                    parameter3.Value = "masterkey";
+                    parameter3.Value = new FbConnectionStringBuilder(Program.connectionStringIdCard).Password;
                     cm.Parameters.Add(parameter3);
 
                     Alrelin.UtilitiesClass.Utilities.commandToLog(cm);

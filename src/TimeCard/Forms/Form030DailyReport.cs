@@ -127,14 +127,15 @@ ORDER BY
                 p3.ParameterName = "@user";
                 p3.FbDbType = FbDbType.VarChar;
                 p3.Direction = ParameterDirection.Input;
-                p3.Value = "sysdba";
+                // IDカード側の接続文字列のユーザー、パスワードで読む
+                p3.Value = new FbConnectionStringBuilder(Program.connectionStringIdCard).UserID;
                 cmd.Parameters.Add(p3);
 
                 var p4 = cmd.CreateParameter();
                 p4.ParameterName = "@password";
                 p4.FbDbType = FbDbType.VarChar;
                 p4.Direction = ParameterDirection.Input;
-                p4.Value = "masterkey";
+                p4.Value = new FbConnectionStringBuilder(Program.connectionStringIdCard).Password;
                 cmd.Parameters.Add(p4);
                 Alrelin.UtilitiesClass.Utilities.commandToLog(cmd);
 
