@@ -70,6 +70,37 @@ namespace TimeCard.Tests
             }
         }
 
+        [Fact]
+        public void CardHeldInViewIsRecordedOnceUntilTakenAway()
+        {
+            using (var env = new TestEnvironment())
+            {
+                env.AddMember("0001", "taro01", "山田　太郎", "やまだ　たろう", "1");
+                ShowCard("taro01");
+                string card = Path.Combine(TestEnvironment.CameraFolder, "camera0.png");
+                string away = card + ".away";
+                int whileHeld = -1;
+                var watch = Stopwatch.StartNew();
+
+                var driver = new FormDriver().ShowDialog(new Form020ScanIdCard(), () =>
+                {
+                    if (whileHeld < 0 && watch.Elapsed.TotalSeconds > 3.5)
+                    {
+                        whileHeld = env.Scans().Rows.Count;
+                        File.Move(card, away);
+                    }
+                    else if (File.Exists(away) && watch.Elapsed.TotalSeconds > 5.5)
+                    {
+                        File.Move(away, card);
+                    }
+                    return whileHeld >= 0 && File.Exists(card) && env.Scans().Rows.Count == 2;
+                });
+
+                Assert.Equal(1, whileHeld);
+                Assert.False(driver.TimedOut);
+            }
+        }
+
         [Theory]
         [InlineData("nobody")]
         [InlineData("old09")]

@@ -28,6 +28,8 @@ namespace TimeCard.Forms
         ZXing.BarcodeReader barcodeReader = new ZXing.BarcodeReader();
         DataTable dtT01ScanHistory = new DataTable();
         DataTable dtT01NotScan = new DataTable();
+        // 記録済みでカメラの前に置かれたままのカードのQRコード(カードが外れたら null)
+        string lastScanText = null;
 
         public Form020ScanIdCard()
         {
@@ -111,7 +113,13 @@ namespace TimeCard.Forms
             {
                 result = null;
             }
-            if (result != null)
+            if (result == null)
+            {
+                // カードが外れたので、次に見せたカードはまた記録する
+                lastScanText = null;
+            }
+            // 置かれたままの記録済みカードは、読み上げも記録もし直さない
+            else if (result.Text != lastScanText)
             {
                 string OutputText = result.Text;
                 System.Diagnostics.Trace.WriteLine("ZXing 結果 = [" + OutputText + "]");
@@ -169,6 +177,7 @@ VALUES
                             cm.ExecuteNonQuery();
 
                             tran.Commit();
+                            lastScanText = OutputText;
 
                             cn.Close();
                         }
