@@ -33,5 +33,21 @@ namespace TimeCard.Tests
                     env.Scans().Rows.Cast<DataRow>().Select(row => (DateTime)row["scan_date"]));
             }
         }
+
+        [Fact]
+        public void DatabaseErrorIsNotReportedAsDone()
+        {
+            using (var env = new TestEnvironment())
+            {
+                Program.connectionString = Program.makeConnectionString("127.0.0.1", Program.DB_USER, Program.DB_PASSWORD,
+                    System.IO.Path.Combine(env.Folder, "missing.FDB"), "UTF8");
+
+                var driver = new FormDriver().On<Form110DeleteOldData>(form => FormDriver.Click(form, "buttonDeleteOldData"))
+                    .ShowDialog(new Form110DeleteOldData());
+
+                Assert.Equal(new[] { "データベースアクセスでエラーが発生しました。" }, driver.Messages);
+                Assert.False(driver.TimedOut);
+            }
+        }
     }
 }

@@ -102,14 +102,14 @@ namespace TimeCard.Forms {
                         connection.Close();
                     }
                 }
+
+                MessageBox.Show("旧データ削除が完了しました。");
+                System.Diagnostics.Trace.WriteLine("旧データ削除が完了しました。");
             }
             catch (Exception ex) {
                 System.Diagnostics.Trace.WriteLine(ex.Message);
                 MessageBox.Show("データベースアクセスでエラーが発生しました。", "重大エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-
-            MessageBox.Show("旧データ削除が完了しました。");
-            System.Diagnostics.Trace.WriteLine("旧データ削除が完了しました。");
 
             System.Diagnostics.Trace.WriteLine(GetType().FullName + " " + System.Reflection.MethodBase.GetCurrentMethod().Name + " 終了");
             Close();
