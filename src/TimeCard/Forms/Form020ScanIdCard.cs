@@ -113,6 +113,8 @@ namespace TimeCard.Forms
             {
                 result = null;
             }
+            // 読み取りが済んだキャプチャイメージを解放
+            myBitmap?.Dispose();
             if (result == null)
             {
                 // カードが外れたので、次に見せたカードはまた記録する
@@ -133,22 +135,22 @@ namespace TimeCard.Forms
                 if (ReadIdCardDb(OutputText, ref personalId, ref personName, ref personNameKana))
                 {
                     // The timer stays off while the scan is written and both grids reload, and it
-                    // is turned back on only at the end. If the insert or the reload throws, that
-                    // last line is never reached and scanning stays stopped.
+                    // is turned back on at the end, also when the insert or the reload throws.
                     myTimer.Enabled = false;
-
-                    using (FbConnection cn = new FbConnection(Program.connectionString))
+                    try
                     {
-                        using (FbCommand cm = cn.CreateCommand())
+                        using (FbConnection cn = new FbConnection(Program.connectionString))
                         {
-                            cn.Open();
+                            using (FbCommand cm = cn.CreateCommand())
+                            {
+                                cn.Open();
 
-                            FbTransaction tran = cn.BeginTransaction(IsolationLevel.ReadCommitted);
+                                FbTransaction tran = cn.BeginTransaction(IsolationLevel.ReadCommitted);
 
-                            // The server's current_timestamp and current_date are used, not the PC
-                            // clock. scan_date holds the day on its own so the day filters can
-                            // match it with plain equality.
-                            cm.CommandText = @"
+                                // The server's current_timestamp and current_date are used, not the PC
+                                // clock. scan_date holds the day on its own so the day filters can
+                                // match it with plain equality.
+                                cm.CommandText = @"
 INSERT INTO
     t01_scan_history
     (
@@ -164,28 +166,31 @@ VALUES
     )
     ;
 ";
-                            FbParameter parameter = cm.CreateParameter();
-                            parameter.ParameterName = "@personal_id";
-                            parameter.FbDbType = FbDbType.Char;
-                            parameter.Direction = ParameterDirection.Input;
-                            parameter.Value = personalId;
-                            cm.Parameters.Add(parameter);
+                                FbParameter parameter = cm.CreateParameter();
+                                parameter.ParameterName = "@personal_id";
+                                parameter.FbDbType = FbDbType.Char;
+                                parameter.Direction = ParameterDirection.Input;
+                                parameter.Value = personalId;
+                                cm.Parameters.Add(parameter);
 
-                            Alrelin.UtilitiesClass.Utilities.commandToLog(cm);
+                                Alrelin.UtilitiesClass.Utilities.commandToLog(cm);
 
-                            cm.Transaction = tran;
-                            cm.ExecuteNonQuery();
+                                cm.Transaction = tran;
+                                cm.ExecuteNonQuery();
 
-                            tran.Commit();
-                            lastScanText = OutputText;
+                                tran.Commit();
+                                lastScanText = OutputText;
 
-                            cn.Close();
+                                cn.Close();
+                            }
                         }
+
+                        RefreshdataGridViewScan();
                     }
-
-                    RefreshdataGridViewScan();
-
-                    myTimer.Enabled = true;
+                    finally
+                    {
+                        myTimer.Enabled = true;
+                    }
                 }
                 else
                 {
