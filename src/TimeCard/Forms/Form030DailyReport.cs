@@ -65,10 +65,15 @@ namespace TimeCard.Forms
             Button SenderButton = (Button)sender;
             SenderButton.Enabled = false;
 
-            // 作成開始
-            DailyReport(dateTimePickerScanDate.Value);
-
-            SenderButton.Enabled = true;
+            try
+            {
+                // 作成開始
+                DailyReport(dateTimePickerScanDate.Value);
+            }
+            finally
+            {
+                SenderButton.Enabled = true;
+            }
         }
 
         /// <summary>
@@ -309,7 +314,10 @@ ORDER BY
                 }
             }
 
-            wbTemp.SaveAs(outputFile);
+            using (wbTemp)
+            {
+                wbTemp.SaveAs(outputFile);
+            }
             // The saved report opens in the program associated with .xlsx files.
             Process.Start(outputFile);
 
