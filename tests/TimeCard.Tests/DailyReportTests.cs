@@ -30,13 +30,13 @@ namespace TimeCard.Tests
         {
             using (var env = new TestEnvironment())
             {
-                env.AddMember("1001", "taro01", "山田　太郎", "やまだ　たろう", "1");
+                env.AddMember("0001", "taro01", "山田　太郎", "やまだ　たろう", "1");
                 env.AddMember("1002", "hana02", "鈴木　花子", "すずき　はなこ", "1");
                 DateTime day = new DateTime(2026, 11, 2);
                 env.AddScan("1002", day.AddHours(9));
-                env.AddScan("1001", day.AddHours(8));
-                env.AddScan("1001", day.AddHours(17.5));
-                env.AddScan("1001", day.AddDays(1).AddHours(8));
+                env.AddScan("0001", day.AddHours(8));
+                env.AddScan("0001", day.AddHours(17.5));
+                env.AddScan("0001", day.AddDays(1).AddHours(8));
                 DateTime[] picker = null;
 
                 new FormDriver().On<Form030DailyReport>(form =>
@@ -53,7 +53,7 @@ namespace TimeCard.Tests
                 {
                     IXLWorksheet sheet = workbook.Worksheet(1);
                     Assert.Equal(day, sheet.Cell("B2").GetDateTime());
-                    Assert.Equal(new object[] { "1001", "山田　太郎", day.AddHours(8), day.AddHours(17.5) },
+                    Assert.Equal(new object[] { "0001", "山田　太郎", day.AddHours(8), day.AddHours(17.5) },
                         new object[] { sheet.Cell("A4").GetString(), sheet.Cell("B4").GetString(), sheet.Cell("C4").GetDateTime(), sheet.Cell("D4").GetDateTime() });
                     Assert.Equal(new object[] { "1002", "鈴木　花子", day.AddHours(9) },
                         new object[] { sheet.Cell("A5").GetString(), sheet.Cell("B5").GetString(), sheet.Cell("C5").GetDateTime() });

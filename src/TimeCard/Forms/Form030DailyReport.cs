@@ -267,7 +267,8 @@ ORDER BY
                     rowNo++;
 
                     // 個人ID
-                    wsTemp1.Cell(rowNo, 1).Value = row["personal_id"].ToString();
+                    // 文字列のまま入れる (Value では "0001" が数値 1 になる)
+                    wsTemp1.Cell(rowNo, 1).SetValue(row["personal_id"].ToString());
 
                     // 氏名
                     wsTemp1.Cell(rowNo, 2).Value = row["person_name"].ToString();
