@@ -39,8 +39,7 @@ namespace TimeCard.Tests
         {
             using (var env = new TestEnvironment())
             {
-                Program.connectionString = Program.makeConnectionString("127.0.0.1", Program.DB_USER, Program.DB_PASSWORD,
-                    System.IO.Path.Combine(env.Folder, "missing.FDB"), "UTF8");
+                Program.connectionString = TestEnvironment.ConnectionString(System.IO.Path.Combine(env.Folder, "missing.FDB"));
 
                 var driver = new FormDriver().On<Form110DeleteOldData>(form => FormDriver.Click(form, "buttonDeleteOldData"))
                     .ShowDialog(new Form110DeleteOldData());

@@ -52,7 +52,7 @@ namespace TimeCard.Tests
             Run("sh", Path.Combine(RepositoryFolder(), "stubs", "make_idcard_db.sh"), folder);
         }
 
-        private static string ConnectionString(string database)
+        public static string ConnectionString(string database)
         {
             return Program.makeConnectionString("127.0.0.1", Program.DB_USER, Program.DB_PASSWORD, database, "UTF8");
         }

@@ -302,14 +302,15 @@ ORDER BY
                     parameter2.FbDbType = FbDbType.VarChar;
                     parameter2.Direction = ParameterDirection.Input;
                     // IDカード側の接続文字列のユーザー、パスワードで読む
-                    parameter2.Value = new FbConnectionStringBuilder(Program.connectionStringIdCard).UserID;
+                    FbConnectionStringBuilder idCardConnection = new FbConnectionStringBuilder(Program.connectionStringIdCard);
+                    parameter2.Value = idCardConnection.UserID;
                     cm.Parameters.Add(parameter2);
 
                     FbParameter parameter3 = cm.CreateParameter();
                     parameter3.ParameterName = "@password";
                     parameter3.FbDbType = FbDbType.VarChar;
                     parameter3.Direction = ParameterDirection.Input;
-                    parameter3.Value = new FbConnectionStringBuilder(Program.connectionStringIdCard).Password;
+                    parameter3.Value = idCardConnection.Password;
                     cm.Parameters.Add(parameter3);
 
                     Alrelin.UtilitiesClass.Utilities.commandToLog(cm);

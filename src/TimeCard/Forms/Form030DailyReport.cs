@@ -133,14 +133,15 @@ ORDER BY
                 p3.FbDbType = FbDbType.VarChar;
                 p3.Direction = ParameterDirection.Input;
                 // IDカード側の接続文字列のユーザー、パスワードで読む
-                p3.Value = new FbConnectionStringBuilder(Program.connectionStringIdCard).UserID;
+                var idCardConnection = new FbConnectionStringBuilder(Program.connectionStringIdCard);
+                p3.Value = idCardConnection.UserID;
                 cmd.Parameters.Add(p3);
 
                 var p4 = cmd.CreateParameter();
                 p4.ParameterName = "@password";
                 p4.FbDbType = FbDbType.VarChar;
                 p4.Direction = ParameterDirection.Input;
-                p4.Value = new FbConnectionStringBuilder(Program.connectionStringIdCard).Password;
+                p4.Value = idCardConnection.Password;
                 cmd.Parameters.Add(p4);
                 Alrelin.UtilitiesClass.Utilities.commandToLog(cmd);
 
